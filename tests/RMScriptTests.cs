@@ -16,13 +16,13 @@ public class RMScriptTests
     [Fact]
     public void SoloRunSetsUpOnlyTheListedTeamsAi()
     {
-        var output = Run("NumberPlayers=4", "Player1Team=1", "Player1Human=true", "Player2Team=1", "Player3Team=2",
+        var output = Run("NumberPlayers=5", "Player1Team=1", "Player1Human=true", "Player2Team=1", "Player3Team=2",
             "EnemyTeamID=2,3", "EnemyUnit=Raider", "region=Fjords", "bIsELITE=true");
         Assert.StartsWith("MAP SETTINGS: bIsREPEAT:[False], bIsELITE:[True], bIsLEGENDARY:[False], region:[Fjords], " +
             "MainPlayerID:[1]\nTrigger MapLighting active:True\n  SetLighting Day 0\n" +
             "Trigger SetupAiEnemy2 active:True\n  UnitCreate 2 Raider 2\nTrigger EnableNewShipForAi2", output);
         Assert.Contains("UnitCreate 3 Raider 2\nTrigger EnableNewShipForAi3", output);
-        Assert.DoesNotContain("Ai1", output);
+        Assert.DoesNotMatch("Ai[14]", output);
         Assert.DoesNotContain("Guardians", output);
         Assert.EndsWith("QuestVarSet solo 1\n  QuestVarSet elite 1\n", output);
     }
