@@ -23,17 +23,17 @@ public partial class RMScript : RandomMap {
         {
             if (!string.IsNullOrEmpty(enemyTeams))
             {
-                var teamsIds = enemyTeams.Split(',');
-                if (teamsIds.Length > 0)
+                var teamIds = enemyTeams.Split(',');
+                if (teamIds.Length > 0)
                 {
-                    foreach (var teamsId in teamsIds)
+                    foreach (var teamId in teamIds)
                     {
                         // EnemyTeamID holds comma-separated team numbers; subtracting one converts
                         // each to the team index used by GetPlayerTeam, so "1,3" sets up teams 0
                         // and 2.
-                        var nativeId = Convert.ToInt32(teamsId) - 1;
-                        SetupAiEnemy(_bIsRepeat, _bIsElite, _bIsLegendary, nativeId);
-                        EnableNewShipForAiByTeam(nativeId);
+                        var teamIndex = Convert.ToInt32(teamId) - 1;
+                        SetupAiEnemy(_bIsRepeat, _bIsElite, _bIsLegendary, teamIndex);
+                        EnableNewShipForAiByTeam(teamIndex);
                     }
                 }
                 else
